@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using PdfBook;
+
+namespace MLTool
+{
+    /// <summary>
+    /// Shows, hides and filters grid rows using the column layout given at construction.
+    /// </summary>
+    public class ConvDataForDGV
+    {
+        private List <DGVini> dgvDispCond;
+        private ConvDataForDGV() { }
+        public ConvDataForDGV(List <DGVini> dgvCond)
+        {
+            dgvDispCond = dgvCond;
+        }
+        /// <summary>
+        /// Makes every row visible again and returns the row count.
+        /// </summary>
+        internal  int Reset(DataGridView DGV)
+        {
+            for (int i = 0; i < DGV.Rows.Count; i++)
+            {
+                if (!DGV.Rows[i].Visible) DGV.Rows[i].Visible = true;
+            }
+            return DGV.RowCount;
+        }
+        /// <summary>
+        /// Hides rows whose title, artist and genre cells do not all contain their search strings;
+        /// the three keys must be in the dictionary, and each cell must hold a string.
+        /// </summary>
+        internal  int Filter(Dictionary <TagName ,string > srchCnd,bool and1, DataGridView DGV)
+        {
+            string strTtl = srchCnd[TagName.title];
+            string strArt = srchCnd[TagName.artist];
+            string strGnr = srchCnd[TagName.genre];
+
+            int nTtl = SerchIdxInDspcond( TagName.title );
+            int nArt = SerchIdxInDspcond( TagName.artist);
+            int nGnr = SerchIdxInDspcond( TagName.genre);
+
+            string srcTtl = "";
+            string srcArt = "";
+            string srcGnr = "";
+            int matchCount = 0;
+            for (int i = 0; i < DGV.Rows.Count; i++)
+            {
+                IDtag tag = new IDtag();
+
+                srcTtl = (string)DGV.Rows[i].Cells[nTtl].Value;
+                srcArt = (string)DGV.Rows[i].Cells[nArt].Value;
+                srcGnr = (string)DGV.Rows[i].Cells[nGnr].Value;
+ 
+                // When and1 is false, rows are left as they are and the count stays 0.
+                if (and1 )
+               {
+                    if (srcTtl.Contains(strTtl) && srcArt.Contains(strArt) && srcGnr.Contains(strGnr))
+                    {
+                        DGV.Rows[i].Visible = true;
+                        matchCount++;
+                    }
+                    else DGV.Rows[i].Visible = false;
+                }
+            }
+            return matchCount;
+        }
+        /// <summary>
+        /// Grid column index for a tag; that tag must be present in the layout.
+        /// </summary>
+        private int SerchIdxInDspcond(TagName tagetName)
+        {
+            DGVini dGVini = dgvDispCond.Find(s => s.tagName == tagetName);
+            return dGVini.dgvIndex;
+        }
+        private IDtag SetDspTag(string colHeadTxt, string celTxt, IDtag celTag)
+        {
+            DGVini dGVini = dgvDispCond.Find(s => s.dgvHead == colHeadTxt);
+            celTag = SetFrameVal(dGVini.tagName, celTxt, celTag);
+            return celTag;
+        }
+        internal string GetPathFromRow(DataGridViewCellCollection celCol)
+        {
+            string rtnPath = "";
+            return rtnPath;
+        }
+        /// <summary>
+        /// Copies one cell value into the matching field; tags not listed leave the object
+        /// unchanged.
+        /// </summary>
+        private IDtag SetFrameVal(TagName tagName, string celVal, IDtag celTag)
+        {
+            switch  ( tagName)
+            {
+                case TagName.album :
+                    celTag.album = celVal;
+                    break;
+                case TagName.artist :
+                    celTag.artist = celVal;
+                    break;
+                case TagName.comment :
+                    celTag.comment = celVal;
+                    break;
+                case TagName.composer :
+                    celTag.composer = celVal;
+                    break;
+                case TagName.createTime:
+                    celTag.createTime = celVal;
+                    break;
+                case TagName.fileName :
+                    celTag.fileName = celVal;
+                    break;
+                case TagName.genre:
+                    celTag.genre = celVal;
+                    break;
+                case TagName.lyric :
+                    celTag.lyric = celVal;
+                    break;
+                case TagName.path :
+                    celTag.path = celVal;
+                    break;
+                case TagName.pic :
+                    celTag.pic = celVal;
+                    break;
+                case TagName.title :
+                    celTag.title = celVal;
+                    break;
+                case TagName.track :
+                    celTag.track = celVal;
+                    break;
+                case TagName.year :
+                    celTag.year = celVal;
+                    break;
+            }
+            return celTag;
+        }
+
+    }
+
+
+
+}
