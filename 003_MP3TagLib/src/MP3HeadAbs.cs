@@ -115,8 +115,8 @@ namespace MP3TagLib
                 throw new NotMP3File();
         }
         /// <summary>
-        /// Builds a version 3 header with no flags. Its size covers the 10 header bytes plus all
-        /// frames, rounded up to a multiple of 500. As a side effect, tagSize is set to that value.
+        /// Builds a version 3 header with no flags. tagSize is set to the 10 header bytes plus all
+        /// frames, rounded up to a multiple of 500; the size written leaves the 10 header bytes out.
         /// </summary>
         internal byte[] MakeMainHeadr(List<MP3Frame> frmFldrWithHead)
         {
@@ -134,7 +134,7 @@ namespace MP3TagLib
             int ttlFrame = GetTtlSize(frmFldrWithHead) + 10;
             ttlFrame = PlusMergn(ttlFrame);
             tagSize = ttlFrame;
-            byte[] _hexByt = Util.Dec2Sept(ttlFrame);
+            byte[] _hexByt = Util.Dec2Sept(ttlFrame - 10);
 
             for (int i = 0; i < _hexByt.Length; i++)
             {

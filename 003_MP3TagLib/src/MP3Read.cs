@@ -87,9 +87,7 @@ namespace MP3TagLib
         private void GetTagArea(string mP3file)
         {
             int i;
-            // Opened with FileMode.Open and the default access, which includes write, so a
-            // read-only file fails here.
-            FileStream fs = new FileStream(mP3file, FileMode.Open);
+            FileStream fs = new FileStream(mP3file, FileMode.Open, FileAccess.Read);
             //10byte目からタグ領域
             Int64 l = 10;
             int cnt = 0;

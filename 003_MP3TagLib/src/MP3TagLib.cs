@@ -12,6 +12,8 @@ namespace MP3TagLib {
 		TRCK,	TCOM,	TCON,	TENC,
 		TPOS,	TSSE,	TYER,	COMM,
 		UFID,	USLT,	XNOP,
+		WOAF,	TDRC,	TFLT,	TPUB,
+		TOWN,	TPE2,	TXXX,	WXXX,
 	};
 
 	internal enum Func { Read, Write, Test };

@@ -83,13 +83,13 @@ namespace MP3TagLib
 
 
         /// <summary>
-        /// Only the first two bytes are checked against the JPEG start marker FF D8. A single-byte
-        /// array throws IndexOutOfRangeException.
+        /// Only the first two bytes are checked against the JPEG start marker FF D8. A shorter
+        /// array throws NotJPEG.
         /// </summary>
         private void IsJpeg(MP3Frame Aframe)
         {
             byte[] dataObj = (byte[])Aframe.dataObj;
-            if (dataObj.Length < 0)
+            if (dataObj.Length < 2)
                 throw new NotJPEG();
             int i = 0;
             if (dataObj[i++] != 0xff)
@@ -121,9 +121,9 @@ namespace MP3TagLib
 
             FileStream fst = new FileStream(tagetMP3, FileMode.Open, FileAccess.Read);
 
-            // Skips the old tag using the stored size, not the rewritten one. This means the audio
-            // is always copied from the same offset.
-            fst.Seek(this.OrgTagSize, SeekOrigin.Begin);
+            // Skips the old tag using the stored size, not the rewritten one: the audio starts 10
+            // header bytes past it, or at 0 when the file had no tag.
+            fst.Seek(this.TagVer == TagVer.nothing ? 0 : this.OrgTagSize + 10, SeekOrigin.Begin);
 
             FileStream fsa = new FileStream(tmpFil, FileMode.Append, FileAccess.Write);
 

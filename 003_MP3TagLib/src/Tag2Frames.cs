@@ -112,13 +112,13 @@ namespace MP3TagLib
             {
                 try
                 {
-                    // Enum.Parse is case-sensitive here. An ID that FrameID does not define ends
-                    // the whole scan.
+                    // Enum.Parse is case-sensitive here. An ID that FrameID does not define is
+                    // skipped as XNOP, and the scan goes on.
                     tagTpID = (FrameID)Enum.Parse(typeof(FrameID), frameIDStr);
                 }
                 catch (Exception)
                 {
-                    return null;
+                    tagTpID = FrameID.XNOP;
                 }
             }
 
