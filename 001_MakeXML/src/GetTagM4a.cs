@@ -55,24 +55,23 @@ namespace MakeXML
             if (tagValue != null) sortDic.Add(MLTool.TagName.Album, tagValue);
             else sortDic.Add(MLTool.TagName.Album, "");
             tagValue = qTMovie.get_Annotation(AnnotationFullName);
-            // The 'name' annotation is stored under Year, and on the next lines 'cmmt' goes under
-            // Title and 'comp' under Track; the XML element names follow these keys.
-            if (tagValue != null) sortDic.Add(MLTool.TagName.Year, tagValue);
-            else sortDic.Add(MLTool.TagName.Year, "");
+            if (tagValue != null) sortDic.Add(MLTool.TagName.Title, tagValue);
+            else sortDic.Add(MLTool.TagName.Title, "");
             tagValue = qTMovie.get_Annotation(AnnotationGenre);
             if (tagValue != null) sortDic.Add(MLTool.TagName.Genre, tagValue);
             else sortDic.Add(MLTool.TagName.Genre, "");
             tagValue = qTMovie.get_Annotation(AnnotationComments);
-            if (tagValue != null) sortDic.Add(MLTool.TagName.Title, tagValue);
-            else sortDic.Add(MLTool.TagName.Title, "");
+            if (tagValue != null) sortDic.Add(MLTool.TagName.Comment, tagValue);
+            else sortDic.Add(MLTool.TagName.Comment, "");
             tagValue = qTMovie.get_Annotation(AnnotationComposer);
-            if (tagValue != null) sortDic.Add(MLTool.TagName.Track, tagValue);
-            else sortDic.Add(MLTool.TagName.Track, "");
+            if (tagValue != null) sortDic.Add(MLTool.TagName.Composer, tagValue);
+            else sortDic.Add(MLTool.TagName.Composer, "");
 
             // These keys are always present with empty values, so every m4a entry carries the same
             // set of elements.
+            sortDic.Add(MLTool.TagName.Year, "");
+            sortDic.Add(MLTool.TagName.Track, "");
             sortDic.Add(MLTool.TagName.Disc, "");
-            sortDic.Add(MLTool.TagName.Comment, "");
             sortDic.Add(MLTool.TagName.JacUrl, "");
             sortDic.Add(MLTool.TagName.Albumartist, "");
 

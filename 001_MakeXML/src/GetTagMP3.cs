@@ -12,14 +12,14 @@ namespace MakeXML
         }
 
         /// <summary>
-        /// The extension check lowercases the path, but Read uses the original, so case-sensitive
-        /// paths are kept.
+        /// The extension check lowercases the path, but the existence check and Read use the
+        /// original, so case-sensitive paths are kept.
         /// </summary>
         public Dictionary<MLTool.TagName, string> GetTag(string fName)
         {
             Dictionary<MLTool.TagName, string> tagInfo = new Dictionary<MLTool.TagName, string>();
             string fileNam=fName.ToLower();
-            if(!File.Exists(fileNam)) return tagInfo;
+            if(!File.Exists(fName)) return tagInfo;
             if(!fileNam.EndsWith(".mp3"))return tagInfo;
 
             List<MP3Frame> mp3Tags = new List<MP3Frame>();
@@ -76,17 +76,18 @@ namespace MakeXML
         {
             foreach (MP3Frame frame in tagData)
             {
-                MLTool.TagName frmName = this.GetFrameName(frame);
+                MLTool.TagName? frmName = this.GetFrameName(frame);
+                if (frmName == null) continue;
                 string fValue = "";
                 switch (frmName)
                 {
                     case MLTool.TagName.Comment:
                         // Comment, JacUrl and Lyric store only a marker saying the frame exists,
                         // not its text.
-                        fValue = "*P*";
+                        fValue = "*C*";
                         break;
                     case MLTool.TagName.JacUrl:
-                        fValue = "*C*";
+                        fValue = "*P*";
                         break;
                     case MLTool.TagName.Lyric:
                         fValue = "*L*";
@@ -99,20 +100,28 @@ namespace MakeXML
                 }
                 if (fValue == "") continue;
                 // The first frame for a key wins, and later duplicates are ignored.
-                if (!sortDic.ContainsKey(frmName)) sortDic.Add(frmName, fValue);
+                if (!sortDic.ContainsKey(frmName.Value)) sortDic.Add(frmName.Value, fValue);
             }
         }
 
 
-        private MLTool.TagName GetFrameName(MP3Frame frame)
+        private MLTool.TagName? GetFrameName(MP3Frame frame)
         {
-            // Unmatched frames, including TALB, TENC, TFLT, TPUB and TSSE, fall back to Title;
-            // since the first value wins, frame order decides which Title is kept.
-            MLTool.TagName rtnName = MLTool.TagName.Title;
+            // Unmatched frames, including TENC, TFLT, TPUB and TSSE, give null and are skipped.
+            MLTool.TagName? rtnName = null;
             switch (frame.frameID)
             {
                 case FrameID.COMM:
                     rtnName = MLTool.TagName.Comment;
+                    break;
+                case FrameID.APIC:
+                    rtnName = MLTool.TagName.JacUrl;
+                    break;
+                case FrameID.TYER:
+                    rtnName = MLTool.TagName.Year;
+                    break;
+                case FrameID.TCOM:
+                    rtnName = MLTool.TagName.Composer;
                     break;
                 case FrameID.WOAF://URL:公式音源ファイルのウェブページ。
                     rtnName = MLTool.TagName.JacUrl;
@@ -154,6 +163,7 @@ namespace MakeXML
                     rtnName = MLTool.TagName.Lyric;//歌詞
                     break;
                 case FrameID.TALB:
+                    rtnName = MLTool.TagName.Album;
                     break;
             }
             return rtnName;

@@ -13,7 +13,7 @@ namespace MakeXML
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormMakeXML());
+            Application.Run(new FormMakeXML() { frmMain = new MLTool.FormMain() });
         }
     }
 }

@@ -34,13 +34,13 @@ namespace MLTool
         /// </summary>
         internal  int Filter(Dictionary <TagName ,string > srchCnd,bool and1, DataGridView DGV)
         {
-            string strTtl = srchCnd[TagName.title];
-            string strArt = srchCnd[TagName.artist];
-            string strGnr = srchCnd[TagName.genre];
+            string strTtl = srchCnd[TagName.Title];
+            string strArt = srchCnd[TagName.Artist];
+            string strGnr = srchCnd[TagName.Genre];
 
-            int nTtl = SerchIdxInDspcond( TagName.title );
-            int nArt = SerchIdxInDspcond( TagName.artist);
-            int nGnr = SerchIdxInDspcond( TagName.genre);
+            int nTtl = SerchIdxInDspcond( TagName.Title );
+            int nArt = SerchIdxInDspcond( TagName.Artist);
+            int nGnr = SerchIdxInDspcond( TagName.Genre);
 
             string srcTtl = "";
             string srcArt = "";
@@ -83,7 +83,10 @@ namespace MLTool
         }
         internal string GetPathFromRow(DataGridViewCellCollection celCol)
         {
-            string rtnPath = "";
+            IDtag celTag = new IDtag();
+            foreach (DataGridViewCell cel in celCol)
+                celTag = SetDspTag(cel.OwningColumn.HeaderText, (string)cel.Value, celTag);
+            string rtnPath = celTag.path;
             return rtnPath;
         }
         /// <summary>
@@ -94,43 +97,43 @@ namespace MLTool
         {
             switch  ( tagName)
             {
-                case TagName.album :
+                case TagName.Album :
                     celTag.album = celVal;
                     break;
-                case TagName.artist :
+                case TagName.Artist :
                     celTag.artist = celVal;
                     break;
-                case TagName.comment :
+                case TagName.Comment :
                     celTag.comment = celVal;
                     break;
-                case TagName.composer :
+                case TagName.Composer :
                     celTag.composer = celVal;
                     break;
-                case TagName.createTime:
+                case TagName.Date:
                     celTag.createTime = celVal;
                     break;
-                case TagName.fileName :
+                case TagName.File :
                     celTag.fileName = celVal;
                     break;
-                case TagName.genre:
+                case TagName.Genre:
                     celTag.genre = celVal;
                     break;
-                case TagName.lyric :
+                case TagName.Lyric :
                     celTag.lyric = celVal;
                     break;
-                case TagName.path :
+                case TagName.Path :
                     celTag.path = celVal;
                     break;
-                case TagName.pic :
+                case TagName.JacUrl :
                     celTag.pic = celVal;
                     break;
-                case TagName.title :
+                case TagName.Title :
                     celTag.title = celVal;
                     break;
-                case TagName.track :
+                case TagName.Track :
                     celTag.track = celVal;
                     break;
-                case TagName.year :
+                case TagName.Year :
                     celTag.year = celVal;
                     break;
             }

@@ -76,7 +76,7 @@ namespace MLTool
                 // from the result.
                 if (ini == null)
                     continue;
-                if (ini.tagName == TagName.path) // just copy
+                if (ini.tagName == TagName.Path) // just copy
                 {
                     tmpList.Add(ini);
                     continue;

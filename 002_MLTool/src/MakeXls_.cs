@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Excel;
+using Application = Microsoft.Office.Interop.Excel.Application;
 using System.IO;
 using System.Windows.Forms;
 using MLTool;

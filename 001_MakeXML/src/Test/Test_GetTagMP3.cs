@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using NUnit.Framework;
 using MakeXML;
 using MLTool;
@@ -10,7 +11,29 @@ namespace MakeXML.Test
     class Test_GetTagMP3
     {
         private Dictionary<TagName, string> resDic = new Dictionary<TagName, string>();
-        private string mp3Path = @"F:\Test\";
+        private string testDir;
+        private string mp3Path;
+
+        /// <summary>
+        /// 01.mp3 has a title, a comment, lyrics and a picture; noTag.mp3 is audio with no tag;
+        /// notMP3.mp3 holds text.
+        /// </summary>
+        [OneTimeSetUp]
+        public void MakeFiles()
+        {
+            testDir = Tests.Mp3Maker.TempDir();
+            Tests.Mp3Maker.Write(Path.Combine(testDir, "01.mp3"), 3,
+                Tests.Mp3Maker.Frame("TIT2", Tests.Mp3Maker.Text("さすらい", true)), Tests.Mp3Maker.Frame("COMM", Tests.Mp3Maker.Lang("comment")),
+                Tests.Mp3Maker.Frame("USLT", Tests.Mp3Maker.Lang("lyrics")), Tests.Mp3Maker.Frame("APIC", Tests.Mp3Maker.Pic(Tests.Mp3Maker.Jpeg)));
+            Tests.Mp3Maker.Write(Path.Combine(testDir, "noTag.mp3"), 0);
+            File.WriteAllText(Path.Combine(testDir, "notMP3.mp3"), "not an mp3");
+        }
+
+        [OneTimeTearDown]
+        public void RemoveFiles()
+        {
+            Directory.Delete(testDir, true);
+        }
 
         /// <summary>
         /// Init resets the path before each test because every test appends a file name to mp3Path;
@@ -19,7 +42,7 @@ namespace MakeXML.Test
         [SetUp]
         public void Init()
         {
-            mp3Path = @"F:\Test\";
+            mp3Path = testDir + Path.DirectorySeparatorChar;
         }
 
         [Test]
@@ -29,9 +52,9 @@ namespace MakeXML.Test
             mp3Path += "01.mp3";
             resDic = tagM.GetTag(mp3Path);
 
-            // A file that exists is expected to give 13 entries, even when it has no tag, as
+            // A file that exists is expected to give 15 entries, even when it has no tag, as
             // TestNonMP3 and Testタグなし check.
-            Assert.AreEqual(13, resDic.Count);
+            Assert.AreEqual(15, resDic.Count);
             string ret = "";
             ret = resDic[TagName.Title];
             Assert.AreEqual("さすらい",ret);
@@ -41,9 +64,9 @@ namespace MakeXML.Test
         public void TestNonMP3()
         {
             GetTagMP3 tagM = new GetTagMP3();
-            mp3Path += "noTag.mp3";
+            mp3Path += "notMP3.mp3";
             resDic = tagM.GetTag(mp3Path);
-            Assert.AreEqual(13, resDic.Count);
+            Assert.AreEqual(15, resDic.Count);
         }
 
         [Test]
@@ -63,7 +86,7 @@ namespace MakeXML.Test
             GetTagMP3 tagM = new GetTagMP3();
             mp3Path += "noTag.mp3";
             resDic = tagM.GetTag(mp3Path);
-            Assert.AreEqual(13, resDic.Count);
+            Assert.AreEqual(15, resDic.Count);
         }
 
         [Test]
@@ -74,11 +97,11 @@ namespace MakeXML.Test
             resDic = tagM.GetTag(mp3Path);
             // The picture, comment and lyrics tests expect fixed marker strings, not the real
             // data, for these fields.
-            if (resDic.ContainsKey(TagName.PIC))
-                Assert.AreEqual("*P*", resDic[TagName.PIC]);
+            if (resDic.ContainsKey(TagName.JacUrl))
+                Assert.AreEqual("*P*", resDic[TagName.JacUrl]);
             else
                 Assert.False(true, "picがない");
-            Assert.AreEqual(13, resDic.Count);
+            Assert.AreEqual(15, resDic.Count);
         }
 
         [Test]
@@ -87,7 +110,7 @@ namespace MakeXML.Test
             GetTagMP3 tagM = new GetTagMP3();
             mp3Path += "01.mp3";
             resDic = tagM.GetTag(mp3Path);
-            Assert.AreEqual(13, resDic.Count);
+            Assert.AreEqual(15, resDic.Count);
             if (resDic.ContainsKey(TagName.Comment))
                 Assert.AreEqual("*C*", resDic[TagName.Comment]);
             else
@@ -100,9 +123,9 @@ namespace MakeXML.Test
             GetTagMP3 tagM = new GetTagMP3();
             mp3Path += "01.mp3";
             resDic = tagM.GetTag(mp3Path);
-            Assert.AreEqual(13, resDic.Count);
-            if (resDic.ContainsKey(TagName.Lyrics))
-                Assert.AreEqual("*L*", resDic[TagName.Lyrics]);
+            Assert.AreEqual(15, resDic.Count);
+            if (resDic.ContainsKey(TagName.Lyric))
+                Assert.AreEqual("*L*", resDic[TagName.Lyric]);
             else
                 Assert.False(true, "lyricがない");
         }

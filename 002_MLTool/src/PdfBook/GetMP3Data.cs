@@ -77,12 +77,12 @@ namespace PdfBook
             else picByte = (byte[])mpFrame.dataObj;
         }
         /// <summary>
-        /// Writes the given JPEG bytes, centred, onto one A4 PDF page.
+        /// Writes the given JPEG bytes, centred, onto one A4 PDF page at pdfPath.
         /// </summary>
-        internal void SetData(byte [] by)
+        internal void SetData(byte [] by, string pdfPath)
         {
             Document pdfDoc = new Document(PageSize.A4);
-            PdfWriter pdfWtr = PdfWriter.GetInstance(pdfDoc, new FileStream("F:\\Test\\PDF\\tstPic.pdf", FileMode.Create));
+            PdfWriter pdfWtr = PdfWriter.GetInstance(pdfDoc, new FileStream(pdfPath, FileMode.Create));
             pdfDoc.Open();
             Image outImg = Image.GetInstance( new Jpeg(by));
             outImg.Alignment = Image.ALIGN_CENTER;
