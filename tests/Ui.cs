@@ -9,15 +9,27 @@ namespace Tests
     /// <summary>Drives the program's forms in tests: message boxes are answered and their texts kept.</summary>
     static class Ui
     {
-        public static List<string> Messages(Action act)
+        /// <summary>
+        /// Runs act; each dialog it opens is handed to drive once (when given), and each message
+        /// box is closed, its text kept.
+        /// </summary>
+        public static List<string> Messages(Action act, Action<Form> drive = null)
         {
             List<string> texts = new List<string>();
+            List<Form> driven = new List<Form>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !driven.Contains(f)).ToList())
                 {
-                    texts.Add(f.GetType().Name + ":" + f.Text);
+                    if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        driven.Add(f);
+                        f.BeginInvoke(new Action(() => drive(f)));
+                        continue;
+                    }
+                    texts.Add(f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(x => x.FieldType == typeof(string) && x.DeclaringType == f.GetType()).Select(x => (string)x.GetValue(f)).First());
                     f.Close();
                 }
             };
