@@ -128,7 +128,7 @@ namespace MLTool
         {
             try
             {
-                if (target != null)
+                if (target != null && System.Runtime.InteropServices.Marshal.IsComObject(target))
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(target);
                 }
@@ -250,7 +250,7 @@ namespace MLTool
         {
             try
             {
-                if (target != null)
+                if (target != null && System.Runtime.InteropServices.Marshal.IsComObject(target))
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(target);
                 }
