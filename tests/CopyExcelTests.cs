@@ -8,10 +8,9 @@ using NUnit.Framework;
 namespace Tests
 {
     [TestFixture]
-    public class CopyExcelTests
+    public class CopyExcelTests : WindowTest
     {
         private static readonly XNamespace Ss = "urn:schemas-microsoft-com:office:spreadsheet";
-        private string dir;
         private FormMain form;
         private DataGridView dgv;
 
@@ -19,8 +18,6 @@ namespace Tests
         [SetUp]
         public void Start()
         {
-            dir = Mp3Maker.TempDir();
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
             Directory.CreateDirectory(Path.Combine(dir, "music"));
             foreach (string f in new[] { "a.mp3", "b.mp3", "c.mp3" })
                 File.WriteAllText(Path.Combine(dir, "music", f), f);
@@ -34,8 +31,6 @@ namespace Tests
         public void Close()
         {
             form.Close();
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
-            Directory.Delete(dir, true);
         }
 
         [Test]

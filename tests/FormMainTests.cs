@@ -10,26 +10,8 @@ using NUnit.Framework;
 namespace Tests
 {
     [TestFixture]
-    public class FormMainTests
+    public class FormMainTests : WindowTest
     {
-        private string dir;
-        private static string IniPath { get { return Application.StartupPath + "\\MLTool.ini"; } }
-
-        [SetUp]
-        public void Clean()
-        {
-            dir = Mp3Maker.TempDir();
-            File.Delete(IniPath);
-            Recent10.RecentFile = new List<string>();
-        }
-
-        [TearDown]
-        public void RemoveDir()
-        {
-            File.Delete(IniPath);
-            Directory.Delete(dir, true);
-        }
-
         /// <summary>A data file as MakeTagToXML writes it; each song is "Title|Artist|Genre|Path".</summary>
         internal static string DataFile(string path, params string[] songs)
         {

@@ -8,24 +8,8 @@ using NUnit.Framework;
 namespace Tests
 {
     [TestFixture]
-    public class FormVisiblSetTests
+    public class FormVisiblSetTests : WindowTest
     {
-        private string dir;
-
-        [SetUp]
-        public void Clean()
-        {
-            dir = Mp3Maker.TempDir();
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
-        }
-
-        [TearDown]
-        public void RemoveDir()
-        {
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
-            Directory.Delete(dir, true);
-        }
-
         /// <summary>Opens データ表示設定 from the main window's menu; change is done on its grid, then the dialog is closed.</summary>
         private static void ShowSettings(FormMain form, System.Action<FormVisiblSet, DataGridView> change)
         {

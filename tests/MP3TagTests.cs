@@ -8,16 +8,8 @@ using static Tests.Mp3Maker;
 namespace Tests
 {
     [TestFixture]
-    public class MP3TagTests
+    public class MP3TagTests : WindowTest
     {
-        private string dir;
-
-        [SetUp]
-        public void MakeDir() { dir = TempDir(); }
-
-        [TearDown]
-        public void RemoveDir() { Directory.Delete(dir, true); }
-
         private static Dictionary<FrameID, object> Frames(List<MP3Frame> frames)
         {
             return frames.GroupBy(f => f.frameID).ToDictionary(g => g.Key, g => g.First().dataObj);

@@ -12,15 +12,11 @@ using static Tests.Mp3Maker;
 namespace Tests
 {
     [TestFixture]
-    public class MakeXMLTests
+    public class MakeXMLTests : WindowTest
     {
-        private string dir;
-
         [SetUp]
         public void MakeSongs()
         {
-            dir = TempDir();
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
             // the encoder's TSSE comes before the title and must not take its place
             Write(Path.Combine(dir, "a.mp3"), 3, Frame("TSSE", Text("LAME")), Frame("TIT2", Text("さすらい", true)),
                 Frame("TPE1", Text("Artist")), Frame("TALB", Text("Album")), Frame("COMM", Lang("c")), Frame("APIC", Pic(Jpeg)));
@@ -29,13 +25,6 @@ namespace Tests
             Write(Path.Combine(dir, "bad.mp3"), 3, Frame("TIT2", new byte[0]));
             File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, "data", "song.m4a"), Path.Combine(dir, "c.m4a"));
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
-        }
-
-        [TearDown]
-        public void RemoveSongs()
-        {
-            Directory.Delete(dir, true);
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
         }
 
         private static T Field<T>(object form, string name)

@@ -13,24 +13,8 @@ using static Tests.Mp3Maker;
 namespace Tests
 {
     [TestFixture]
-    public class SongbookTests
+    public class SongbookTests : WindowTest
     {
-        private string dir;
-
-        [SetUp]
-        public void MakeDir()
-        {
-            dir = TempDir();
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
-        }
-
-        [TearDown]
-        public void RemoveDir()
-        {
-            File.Delete(Application.StartupPath + "\\MLTool.ini");
-            Directory.Delete(dir, true);
-        }
-
         private static byte[] RealJpeg()
         {
             using (Bitmap bmp = new Bitmap(40, 30))

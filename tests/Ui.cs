@@ -1,11 +1,34 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
 namespace Tests
 {
+    /// <summary>Each test gets a temporary folder; MLTool.ini beside the test host is removed before and after.</summary>
+    public abstract class WindowTest
+    {
+        protected string dir;
+
+        internal static string IniPath { get { return Application.StartupPath + "\\MLTool.ini"; } }
+
+        [NUnit.Framework.SetUp]
+        public void MakeDir()
+        {
+            dir = Mp3Maker.TempDir();
+            File.Delete(IniPath);
+        }
+
+        [NUnit.Framework.TearDown]
+        public void RemoveDir()
+        {
+            File.Delete(IniPath);
+            Directory.Delete(dir, true);
+        }
+    }
+
     /// <summary>Drives the program's forms in tests: message boxes are answered and their texts kept.</summary>
     static class Ui
     {
