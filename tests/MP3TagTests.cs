@@ -19,7 +19,7 @@ namespace Tests
         public void Read_v23_DecodesTextCommentLyricsPictureAndUfid()
         {
             string mp3 = Write(Path.Combine(dir, "a.mp3"), 3,
-                Frame("TIT2", Text("さすらい", true)), Frame("TPE1", Text("Artist")),
+                Frame("TIT2", Text("さすらい", true)), Frame("TPE1", Text("Artist")), Frame("TYER", Text("2001")),
                 Frame("COMM", Lang("comment")), Frame("USLT", Lang("lyrics")),
                 Frame("APIC", Pic(Jpeg)), Frame("UFID", new byte[] { 0x41, 0x42 }));
             MP3Tag tag = new MP3Tag();
@@ -28,6 +28,7 @@ namespace Tests
             Assert.AreEqual(TagVer.ver23, tag.TagVer);
             Assert.AreEqual("さすらい", f[FrameID.TIT2]);
             Assert.AreEqual("Artist", f[FrameID.TPE1]);
+            Assert.AreEqual("2001", f[FrameID.TYER]);
             Assert.AreEqual("comment", f[FrameID.COMM]);
             Assert.AreEqual("lyrics", f[FrameID.USLT]);
             CollectionAssert.AreEqual(Jpeg, (byte[])f[FrameID.APIC]);

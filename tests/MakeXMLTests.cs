@@ -42,7 +42,7 @@ namespace Tests
             List<string> msgs = Ui.Messages(() => tool.DropDownItems[0].PerformClick(), dlg =>
             {
                 Field<CheckedListBox>(dlg, "clbxFolders").Items.Add(dir, true);
-                Field<TextBox>(dlg, "txtXMLname").Text = "lib.xml";
+                Field<TextBox>(dlg, "txtXMLname").Text = "lib";
                 Field<Button>(dlg, "btnXMLwrite").PerformClick();
             });
             Assert.AreEqual(new[] { "正常終了(3件取得)" }, msgs);

@@ -32,12 +32,13 @@ namespace MakeXML
         }
 
         /// <summary>
-        /// Closing always sets XmlPath and DataMakeFlg, even when nothing was written, so the
-        /// caller sees the name that was in the text box.
+        /// Closing always sets XmlPath and DataMakeFlg, even when nothing was written; the name
+        /// gets ".xml" as in the write, so the caller sees the file that was written.
         /// </summary>
         private void FormMakeXML_FormClosing(object sender, FormClosingEventArgs e)
         {
             string saveFName = this.txtXMLname.Text;
+            if (!saveFName.ToLower().EndsWith(".xml")) saveFName += ".xml";
             this.frmMain.XmlPath = this.frmMain.MlDataDir + "\\" + saveFName;
             this.frmMain.DataMakeFlg = true;
         }

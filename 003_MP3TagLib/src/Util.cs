@@ -113,15 +113,15 @@ namespace MP3TagLib
             }
 
             // When trailing zeros were removed from a UTF-16LE string, the high byte of the last
-            // character can go too. If the last two remaining bytes are x 00, x 30 or x FF, a zero
-            // is put back.
+            // character can go too. For UTF-16 only, if the last two remaining bytes are x 00, x 30
+            // or x FF, a zero is put back; default-encoded text is left as it is.
             byte bt1 = bufList.First();
 
             bufList.RemoveAt(0);
             byte bt2 = bufList.First();
             bufList.Insert(0, bt1);
 
-            if (bt2 == 0x00 || bt2 == 0x30 || bt2 == 0xff)
+            if (cod == ChrCode.UTF && (bt2 == 0x00 || bt2 == 0x30 || bt2 == 0xff))
                 bufList.Insert(0, 0x00);
 
 
