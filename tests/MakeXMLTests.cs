@@ -66,6 +66,18 @@ namespace Tests
         }
 
         [Test]
+        public void ASongWhoseTagCanNotBeWrittenLeavesTheDataFileClosed()
+        {
+            string folder = Path.Combine(dir, "two");
+            // two artists in one frame, kept apart by a NUL, which XML can't hold
+            Write(Path.Combine(folder, "m.mp3"), 3, Frame("TPE1", Text("A\0B")));
+            string xml = Path.Combine(dir, "m.xml");
+            MakeTagToXML make = new MakeTagToXML(xml, new Dictionary<string, bool> { { folder, false } }, null);
+            Assert.Catch(() => make.GetTagToXML(new ProgressBar()));
+            File.Open(xml, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+        }
+
+        [Test]
         public void TheDialogsListAndItsMessages()
         {
             FormMakeXML dlg = new FormMakeXML { frmMain = new FormMain() };

@@ -251,65 +251,70 @@ namespace MakeXML
             Dictionary<MLTool.TagName, string> mp3Tag = new Dictionary<MLTool.TagName, string>();
             GetTagMP3 mp3GetTag = new GetTagMP3();//GetTagMP3クラスのインスタンス化
             GetTagM4a m4aGetTag = new GetTagM4a(this.QTcontr);//GetTagM4aクラスのインスタンス化
-            foreach (string songNam in songs)
+            try
             {
-                progBar.PerformStep();
-                // Files that disappeared after gathering are skipped but still count as a progress
-                // step.
-                if(!File.Exists (songNam))continue;
+                foreach (string songNam in songs)
+                {
+                    progBar.PerformStep();
+                    // Files that disappeared after gathering are skipped but still count as a progress
+                    // step.
+                    if(!File.Exists (songNam))continue;
 
-                mp3Tag.Clear();
-                string songExt = Path.GetExtension(songNam);
-                switch (songExt.ToLower())
-                {
-                    case ".mp3":
-                        try
-                        {
-                            mp3Tag = mp3GetTag.GetTag(songNam);
-                        }
-                        catch (Exception)
-                        {
-                            // Unreadable MP3s are dropped silently and are not counted.
-                            continue;
-                        }
-                        mp3Cnt++;
-                        break;
-                    case ".m4a":
-                        // Without a QuickTime control, m4a files are skipped, because an empty tag
-                        // set is not written.
-                        if (this.QTcontr == null)
-                        {
-                            mp3Tag.Clear();
+                    mp3Tag.Clear();
+                    string songExt = Path.GetExtension(songNam);
+                    switch (songExt.ToLower())
+                    {
+                        case ".mp3":
+                            try
+                            {
+                                mp3Tag = mp3GetTag.GetTag(songNam);
+                            }
+                            catch (Exception)
+                            {
+                                // Unreadable MP3s are dropped silently and are not counted.
+                                continue;
+                            }
+                            mp3Cnt++;
                             break;
-                        }
-                        mp3Tag = m4aGetTag.GetTag(songNam);
-                        mp3Cnt++;
-                        break;
-                    default:
-                        break;
+                        case ".m4a":
+                            // Without a QuickTime control, m4a files are skipped, because an empty tag
+                            // set is not written.
+                            if (this.QTcontr == null)
+                            {
+                                mp3Tag.Clear();
+                                break;
+                            }
+                            mp3Tag = m4aGetTag.GetTag(songNam);
+                            mp3Cnt++;
+                            break;
+                        default:
+                            break;
+                    }
+                    if (mp3Tag.Count == 0)continue;//タグが無い時はXMLファイルに書き出さない
+                    xmlWriter.WriteStartElement("tag");
+                    string songInf = "";
+                    //楽曲情報の記入
+                    foreach (MLTool.TagName getKey in mp3Tag.Keys)
+                    {
+                            xmlWriter.WriteStartElement(Enum.GetName( typeof(MLTool.TagName),getKey));
+                            songInf = mp3Tag[getKey];
+                            // Only one trailing NUL is removed; more than one would remain in the
+                            // value.
+                            if (songInf.EndsWith("\0")) songInf = songInf.Substring(0, songInf.Length - 1);
+                            xmlWriter.WriteValue(songInf);
+                            xmlWriter.WriteEndElement();
+                    }
+                    xmlWriter.WriteEndElement();
                 }
-                if (mp3Tag.Count == 0)continue;//タグが無い時はXMLファイルに書き出さない
-                xmlWriter.WriteStartElement("tag");
-                string songInf = "";
-                //楽曲情報の記入
-                foreach (MLTool.TagName getKey in mp3Tag.Keys)
-                {
-                        xmlWriter.WriteStartElement(Enum.GetName( typeof(MLTool.TagName),getKey));
-                        songInf = mp3Tag[getKey];
-                        // Only one trailing NUL is removed; more than one would remain in the
-                        // value.
-                        if (songInf.EndsWith("\0")) songInf = songInf.Substring(0, songInf.Length - 1);
-                        xmlWriter.WriteValue(songInf);
-                        xmlWriter.WriteEndElement();
-                }
+
+                //ファイル終了処理
                 xmlWriter.WriteEndElement();
             }
-
-            //ファイル終了処理
-            xmlWriter.WriteEndElement();
-            // The file exists only after Close; an exception inside the loop leaves it incomplete
-            // and open.
-            xmlWriter.Close();
+            finally
+            {
+                // The file exists only after Close, which runs even when a song's tag can't be written.
+                xmlWriter.Close();
+            }
 
             rtnMsg.Add(mp3Cnt.ToString());
 

@@ -152,8 +152,8 @@ namespace MakeXML
                 case FrameID.TRCK:
                     rtnName = MLTool.TagName.Track;//トラック
                     break;
-                // The TOWN frame is stored as Albumartist.
-                case FrameID.TOWN:
+                // TPE2, the album artist, is stored as Albumartist; TOWN, the file's owner, is not.
+                case FrameID.TPE2:
                     rtnName = MLTool.TagName.Albumartist;
                     break;
                 case FrameID.TSSE:
