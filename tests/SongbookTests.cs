@@ -69,6 +69,8 @@ namespace Tests
             data.SetData(Path.Combine(dir, "gone.mp3"));
             Assert.IsNull(data.StrTag);
             Assert.IsNull(data.PicByte);
+            data.SetData(mp3);
+            Assert.AreEqual("T", data.StrTag.title, "the same reader reads a song after a missing file");
 
             data = new GetMP3Data();
             data.SetData(Write(Path.Combine(dir, "none.mp3"), 0));

@@ -183,8 +183,8 @@ namespace MLTool
 
             xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlInsideHorizontal].LineStyle = XlLineStyle.xlContinuous;
             xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlInsideVertical].LineStyle = XlLineStyle.xlContinuous;
-            xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlDiagonalDown].LineStyle = XlLineStyle.xlContinuous;
-            xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlDiagonalUp].LineStyle = XlLineStyle.xlContinuous;
+            xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlDiagonalDown].LineStyle = XlLineStyle.xlLineStyleNone;
+            xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlDiagonalUp].LineStyle = XlLineStyle.xlLineStyleNone;
             xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
             xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlEdgeLeft].LineStyle = XlLineStyle.xlContinuous;
             xlsSheet.get_Range(rangeW[0], rangeW[1]).Borders[XlBordersIndex.xlEdgeRight].LineStyle = XlLineStyle.xlContinuous;

@@ -9,7 +9,7 @@ using System.Xml;
 namespace Microsoft.Office.Interop.Excel
 {
     public enum XlBordersIndex { xlDiagonalDown = 5, xlDiagonalUp, xlEdgeLeft, xlEdgeTop, xlEdgeBottom, xlEdgeRight, xlInsideVertical, xlInsideHorizontal }
-    public enum XlLineStyle { xlContinuous = 1 }
+    public enum XlLineStyle { xlContinuous = 1, xlLineStyleNone = -4142 }
     public enum XlWBATemplate { xlWBATWorksheet = -4167 }
     public enum XlFileFormat { xlXMLSpreadsheet = 46 }
     public enum XlSaveAsAccessMode { xlNoChange = 1 }

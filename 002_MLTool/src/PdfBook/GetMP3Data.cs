@@ -38,6 +38,8 @@ namespace PdfBook
                 picByte = null;
                 return;
             }
+            // Each file gets a new IDtag, as a missing or tagless file before it sets it to null.
+            strTag = new IDtag();
             strTag.path = file;
             strTag.fileName = Path.GetFileName (file);
             DateTime c = File.GetCreationTime(file);
@@ -81,10 +83,11 @@ namespace PdfBook
         /// </summary>
         internal void SetData(byte [] by, string pdfPath)
         {
+            // The image is made first, so bytes that are not a JPEG open no file.
+            Image outImg = Image.GetInstance( new Jpeg(by));
             Document pdfDoc = new Document(PageSize.A4);
             PdfWriter pdfWtr = PdfWriter.GetInstance(pdfDoc, new FileStream(pdfPath, FileMode.Create));
             pdfDoc.Open();
-            Image outImg = Image.GetInstance( new Jpeg(by));
             outImg.Alignment = Image.ALIGN_CENTER;
             pdfDoc.Add(outImg);
             pdfDoc.Close();
