@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,7 @@ namespace Tests
         {
             string mp3 = Write(Path.Combine(dir, "a.mp3"), 3,
                 Frame("TIT2", Text("さすらい", true)), Frame("TPE1", Text("Artist")), Frame("TYER", Text("2001")),
+                Frame("TALB", Text("一期一会", true)), Frame("TCOM", Text("第一", true)), Frame("TCON", new byte[] { 1, 0xFF, 0xFE }),
                 Frame("COMM", Lang("comment")), Frame("USLT", Lang("lyrics")),
                 Frame("APIC", Pic(Jpeg)), Frame("UFID", new byte[] { 0x41, 0x42 }));
             MP3Tag tag = new MP3Tag();
@@ -29,10 +31,17 @@ namespace Tests
             Assert.AreEqual("さすらい", f[FrameID.TIT2]);
             Assert.AreEqual("Artist", f[FrameID.TPE1]);
             Assert.AreEqual("2001", f[FrameID.TYER]);
+            // 一 is 00 4E in UTF-16LE: neither a leading nor a trailing zero byte is lost
+            Assert.AreEqual(new[] { "一期一会", "第一", "" }, new[] { f[FrameID.TALB], f[FrameID.TCOM], f[FrameID.TCON] });
             Assert.AreEqual("comment", f[FrameID.COMM]);
             Assert.AreEqual("lyrics", f[FrameID.USLT]);
             CollectionAssert.AreEqual(Jpeg, (byte[])f[FrameID.APIC]);
             Assert.AreEqual("AB", f[FrameID.UFID]);
+
+            // a picture that is not a JPEG is kept whole
+            byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+            byte[] pic = (byte[])tag.Read(Write(Path.Combine(dir, "png.mp3"), 3, Frame("APIC", Pic(png))))[0].dataObj;
+            CollectionAssert.AreEqual(png, pic.Skip(pic.Length - png.Length));
         }
 
         [Test]
@@ -105,9 +114,12 @@ namespace Tests
             Assert.IsFalse(f.ContainsKey(FrameID.TALB), "empty text is dropped");
             Assert.IsFalse(f.ContainsKey(FrameID.TCON), "the old tag is replaced");
 
-            // a file with no tag keeps all of its audio after the new tag
-            string plain = Write(Path.Combine(dir, "plain.mp3"), 0);
-            new MP3Tag().Write(plain, new List<MP3Frame> { new MP3Frame("t", ChrCode.Default, FrameID.TIT2) }, ChrCode.Default);
+            // a file with no tag keeps all of its audio after the new tag, even one named tmp.mp3 in the working folder
+            string plain = Write(Path.Combine(dir, "tmp.mp3"), 0);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try { new MP3Tag().Write("tmp.mp3", new List<MP3Frame> { new MP3Frame("t", ChrCode.Default, FrameID.TIT2) }, ChrCode.Default); }
+            finally { Environment.CurrentDirectory = cwd; }
             bytes = File.ReadAllBytes(plain);
             size = (bytes[6] << 21) | (bytes[7] << 14) | (bytes[8] << 7) | bytes[9];
             CollectionAssert.AreEqual(Audio, bytes.Skip(10 + size).ToArray());

@@ -112,9 +112,9 @@ namespace MP3TagLib
         private void AppendTagSnd(byte[] tagAry)
         {
 
-            // The temporary file is a relative path, so it is created in the current working
-            // directory and overwrites any file of that name there.
-            string tmpFil = @"tmp.mp3";
+            // The temporary file gets a random name in the system's temporary folder and is deleted
+            // once copied.
+            string tmpFil = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             FileStream fs = new FileStream(tmpFil, FileMode.Create, FileAccess.Write);
             fs.Write(tagAry, 0, tagAry.Length);
             fs.Close();
@@ -138,6 +138,7 @@ namespace MP3TagLib
 
             // The original file is replaced only after the whole temporary file has been written.
             File.Copy(tmpFil, tagetMP3, true);
+            File.Delete(tmpFil);
         }
         /// <summary>各フレーム用のヘッダを作成し、呼び出し元に返す</summary>
         private byte[] MakeFrameHead(MP3Frame buf)

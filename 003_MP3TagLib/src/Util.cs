@@ -87,7 +87,8 @@ namespace MP3TagLib
         private static List<byte> DelTopEndNull(List<byte> bufList, ChrCode cod)
         {
 
-            bufList = DelTopNull(bufList);
+            // A UTF-16LE character can start with a zero byte, so leading zeros go only from other text.
+            if (cod != ChrCode.UTF) bufList = DelTopNull(bufList);
             bufList.Reverse();
             int cnt = 0;
             foreach (byte bt in bufList)
@@ -101,7 +102,7 @@ namespace MP3TagLib
 
             if (bufList.Count <= 1)
             {
-                if (cod == ChrCode.UTF)
+                if (cod == ChrCode.UTF && bufList.Count == 1)
                 {
                     //UTFの場合2バイトターミネータを予め加えて置く
                     // UTFLE で作成するののためです※１
@@ -113,15 +114,15 @@ namespace MP3TagLib
             }
 
             // When trailing zeros were removed from a UTF-16LE string, the high byte of the last
-            // character can go too. For UTF-16 only, if the last two remaining bytes are x 00, x 30
-            // or x FF, a zero is put back; default-encoded text is left as it is.
+            // character can go too. For UTF-16 only, if an odd number of bytes remains, a zero is
+            // put back; default-encoded text is left as it is.
             byte bt1 = bufList.First();
 
             bufList.RemoveAt(0);
             byte bt2 = bufList.First();
             bufList.Insert(0, bt1);
 
-            if (cod == ChrCode.UTF && (bt2 == 0x00 || bt2 == 0x30 || bt2 == 0xff))
+            if (cod == ChrCode.UTF && bufList.Count % 2 == 1)
                 bufList.Insert(0, 0x00);
 
 
@@ -133,8 +134,8 @@ namespace MP3TagLib
         }
 
         /// <summary>
-        /// The checks allow for FF FE, a lone FE, or FE left over after a stray 00. Each First()
-        /// throws if the list becomes empty.
+        /// The checks allow for FF FE, a lone FE, or FE left over after a stray 00, and stop when
+        /// the list becomes empty.
         /// </summary>
         private static List<byte> DelBOM(List<byte> bufList)
         {
@@ -142,11 +143,11 @@ namespace MP3TagLib
 
             bufList = DelTopNull(bufList);
 
-            if (bufList.First() == 0xff)    //OneByte
+            if (bufList.Count > 0 && bufList.First() == 0xff)    //OneByte
                 bufList.RemoveAt(0);
-            if (bufList.First() == 0xfe || bufList.First() == 0x00)    //OneByte
+            if (bufList.Count > 0 && (bufList.First() == 0xfe || bufList.First() == 0x00))    //OneByte
                 bufList.RemoveAt(0);
-            if (bufList.First() == 0xfe)    //Second Byte
+            if (bufList.Count > 0 && bufList.First() == 0xfe)    //Second Byte
                 bufList.RemoveAt(0);
 
 

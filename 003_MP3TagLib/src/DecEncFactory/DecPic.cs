@@ -64,9 +64,8 @@ namespace MP3TagLib.DecEncFactory
                 }
                 cnt++;
             };
-            // If no FF D8 pair is found, cnt equals the length and everything except the last byte
-            // is removed.
-            readData.RemoveRange(0, cnt-1);
+            // If no FF D8 pair is found, cnt equals the length and the bytes are kept as they are.
+            if (cnt < readData.Count) readData.RemoveRange(0, cnt-1);
             return readData.ToArray();
         }
     }
