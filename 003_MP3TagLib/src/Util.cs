@@ -116,12 +116,6 @@ namespace MP3TagLib
             // When trailing zeros were removed from a UTF-16LE string, the high byte of the last
             // character can go too. For UTF-16 only, if an odd number of bytes remains, a zero is
             // put back; default-encoded text is left as it is.
-            byte bt1 = bufList.First();
-
-            bufList.RemoveAt(0);
-            byte bt2 = bufList.First();
-            bufList.Insert(0, bt1);
-
             if (cod == ChrCode.UTF && bufList.Count % 2 == 1)
                 bufList.Insert(0, 0x00);
 
