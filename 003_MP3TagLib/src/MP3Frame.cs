@@ -27,11 +27,11 @@ namespace MP3TagLib
         private byte[] headder;
         public byte[] Headder { set { headder = value; } get { return (headder); } }
         #endregion
-        public MP3Frame(object obj, ChrCode code, FrameID frameID_2)
+        public MP3Frame(object obj, ChrCode code, FrameID frameID)
         {
             dataObj = obj;
             dataChr = code;
-            frameID = frameID_2;
+            this.frameID = frameID;
         }
         public MP3Frame()
         {

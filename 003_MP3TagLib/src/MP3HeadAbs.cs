@@ -151,7 +151,7 @@ namespace MP3TagLib
         private int PlusMergn(int ttlFrame)
         {
             int mergin = 500;
-            int dv = (int)ttlFrame / mergin;
+            int dv = ttlFrame / mergin;
             dv++;
             ttlFrame = dv * mergin;
             return ttlFrame;

@@ -70,13 +70,12 @@ namespace MP3TagLib
 
             foreach (MP3Frame fram in frames)
             {
-                MP3Frame tmpA = new MP3Frame();
                 var t = DecEncFactory.DecEncFact.SetMethod(fram, Func.Read);
               
                 if (t == null)
                     continue;
 
-                tmpA = t.Decode();
+                MP3Frame tmpA = t.Decode();
                     backDat.Add(tmpA);
                 
             }

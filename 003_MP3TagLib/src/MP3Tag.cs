@@ -19,7 +19,7 @@ namespace MP3TagLib
         /// </summary>
         public List<MP3Frame> Read(string mp3file)
         {
-            List<MP3Frame> tags = new List<MP3Frame>();
+            List<MP3Frame> tags;
             try
             {
                 MP3HeadAbs mp3 = new MP3Read(mp3file, Func.Test);

@@ -39,7 +39,6 @@ namespace MP3TagLib
             foreach (MP3Frame Amp3 in data)
             {
                 //Frameモードの切り替え
-                MP3Frame wriHedFrm = new MP3Frame();
 
                 DecEncFrameAbs DecEncAbs = DecEncFact.SetMethod(Amp3, Func.Write);
                 if (DecEncAbs == null)
@@ -62,7 +61,7 @@ namespace MP3TagLib
                     }
                 }
 
-                wriHedFrm = DecEncAbs.Encode();
+                MP3Frame wriHedFrm = DecEncAbs.Encode();
                 if (wriHedFrm==null)
                     continue;
                 

@@ -27,7 +27,7 @@ namespace MP3TagLib
                     break;
                 }
             }
-            int j = (int)_cont.Length - top;
+            int j = _cont.Length - top;
             byte[] buf = new byte[j];
             int c = 0;
             for (i = top; i < _cont.Length; i++)
@@ -167,14 +167,14 @@ namespace MP3TagLib
         /// <summary>フレーム数からバイトサイズを割り出す</summary>
         internal static int Hex2Dec(byte[] _hex, BaseNo baseNo)
         {
-            int _16 = 0;
+            int radix = 0;
             switch (baseNo)
             {
                 case (BaseNo.Tag128):
-                    _16 = 128;
+                    radix = 128;
                     break;
                 case (BaseNo.Frame256):
-                    _16 = 256;
+                    radix = 256;
                     break;
 
                 default:
@@ -184,15 +184,15 @@ namespace MP3TagLib
             int ret = 0;
             if (_hex.Length == 4)
             {
-                ret = _hex[0] * _16 * _16 * _16;
-                ret += _hex[1] * _16 * _16;
-                ret += _hex[2] * _16;
+                ret = _hex[0] * radix * radix * radix;
+                ret += _hex[1] * radix * radix;
+                ret += _hex[2] * radix;
                 ret += _hex[3];
             }
             else if (_hex.Length == 3)
             {
-                ret = _hex[0] * _16 * _16;
-                ret += _hex[1] * _16;
+                ret = _hex[0] * radix * radix;
+                ret += _hex[1] * radix;
                 ret += _hex[2];
             }
 
