@@ -21,9 +21,9 @@ namespace MakeXML
             if (!Directory.Exists(this.frmMain.MlDataDir)) Directory.CreateDirectory(this.frmMain.MlDataDir);
 
             //XML名生成
-            string label1Text = DateTime.Now.ToString("yyMMdd(HHmm)");
-            label1Text += ".xml";
-            this.txtXMLname.Text = label1Text;
+            string xmlName = DateTime.Now.ToString("yyMMdd(HHmm)");
+            xmlName += ".xml";
+            this.txtXMLname.Text = xmlName;
 
             //Itunesフォルダー
             string folderItAl = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);

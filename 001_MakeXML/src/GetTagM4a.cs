@@ -35,16 +35,14 @@ namespace MakeXML
             // Setting URL loads the file into the shared control, so the Movie read next belongs
             // to this path. Calls must not overlap on one control.
             this.QTControl.URL = m4aPath;
-            // This new instance is replaced at once by the control's Movie.
-            QTOLibrary.QTMovie qTMovie = new QTOLibrary.QTMovieClass();
-            qTMovie = this.QTControl.Movie;
+            QTOLibrary.QTMovie qTMovie = this.QTControl.Movie;
             Dictionary<MLTool.TagName, string> rtnTag = new Dictionary<MLTool.TagName, string>();
             rtnTag.Add(MLTool.TagName.Path, m4aPath);
             rtnTag.Add(MLTool.TagName.File, Path.GetFileName(m4aPath));
             // The Date entry holds the creation time, not the modification time, in the current
             // culture's format.
-            DateTime fileModDate = File.GetCreationTime(m4aPath);
-            rtnTag.Add(MLTool.TagName.Date, fileModDate.ToString());
+            DateTime fileCreateDate = File.GetCreationTime(m4aPath);
+            rtnTag.Add(MLTool.TagName.Date, fileCreateDate.ToString());
             // When the control could not open the file, only Path, File and Date are returned.
             if (qTMovie == null) return rtnTag;
             string tagValue = "";

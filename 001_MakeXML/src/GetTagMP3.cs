@@ -22,9 +22,8 @@ namespace MakeXML
             if(!File.Exists(fName)) return tagInfo;
             if(!fileNam.EndsWith(".mp3"))return tagInfo;
 
-            List<MP3Frame> mp3Tags = new List<MP3Frame>();
             MP3Tag mp3Tag = new MP3Tag();
-            mp3Tags = mp3Tag.Read(fName);
+            List<MP3Frame> mp3Tags = mp3Tag.Read(fName);
 
             // Both branches are the same: a null frame list still yields Path, File, Date and
             // every other tag as an empty string.
@@ -37,8 +36,8 @@ namespace MakeXML
             Dictionary<MLTool.TagName, string> rtnData = new Dictionary<MLTool.TagName, string>();
             rtnData.Add(MLTool.TagName.Path, fName);
             rtnData.Add(MLTool.TagName.File, Path.GetFileName(fName));
-            DateTime fileModDate = File.GetCreationTime(fName);
-            rtnData.Add(MLTool.TagName.Date, fileModDate.ToString());
+            DateTime fileCreateDate = File.GetCreationTime(fName);
+            rtnData.Add(MLTool.TagName.Date, fileCreateDate.ToString());
 
             SortedDictionary<MLTool.TagName, string> sortDic = new SortedDictionary<MLTool.TagName, string>();
             if (tagData != null)

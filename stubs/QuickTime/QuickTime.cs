@@ -51,8 +51,6 @@ namespace QTOLibrary
     {
         private readonly TagLib.Tag tag;
 
-        public QTMovieClass() { }
-
         internal QTMovieClass(TagLib.File file)
         {
             this.tag = file.Tag;
