@@ -43,7 +43,7 @@ namespace Tests
             GetMP3Data data = new GetMP3Data();
             data.SetData(mp3);
             CollectionAssert.AreEqual(jpeg, data.PicByte);
-            data.SetData(data.PicByte, pdf);
+            data.WritePdf(data.PicByte, pdf);
 
             byte[] bytes = File.ReadAllBytes(pdf);
             string text = Encoding.ASCII.GetString(bytes);

@@ -48,8 +48,6 @@ namespace MLTool
             int matchCount = 0;
             for (int i = 0; i < DGV.Rows.Count; i++)
             {
-                IDtag tag = new IDtag();
-
                 srcTtl = (string)DGV.Rows[i].Cells[nTtl].Value;
                 srcArt = (string)DGV.Rows[i].Cells[nArt].Value;
                 srcGnr = (string)DGV.Rows[i].Cells[nGnr].Value;

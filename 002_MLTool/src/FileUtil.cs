@@ -26,9 +26,8 @@ namespace MLTool
             // and File.Copy throws because that file exists.
             while (File.Exists(destFile))
             {
-                string fileA_1 = "";
-                fileA_1 = file + "(コピー " + fileNumber++.ToString() + ")";
-                destFile = destDir + fileA_1 + ext;
+                string copyName = file + "(コピー " + fileNumber++.ToString() + ")";
+                destFile = destDir + copyName + ext;
                 if (fileNumber > 10)
                 {
                     break;

@@ -314,7 +314,7 @@ namespace MLTool
             sfd.Filter = "PDFファイル(*.pdf)|*.pdf";
             sfd.FileName = FileUtil.ValidFileName(mp3Data.StrTag.title ?? Path.GetFileNameWithoutExtension(path)) + ".pdf";
             if (sfd.ShowDialog(this) != DialogResult.OK) return;
-            mp3Data.SetData(mp3Data.PicByte, sfd.FileName);
+            mp3Data.WritePdf(mp3Data.PicByte, sfd.FileName);
             MessageBox.Show("歌集を作成しました\n" + sfd.FileName);
         }
     }

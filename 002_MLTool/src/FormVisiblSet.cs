@@ -66,7 +66,7 @@ namespace MLTool
         private List<DGVini> GetDgvVisNow()
         {
             List<DGVini> tmpList = new List<DGVini>();
-            DGVini ini = new DGVini();
+            DGVini ini;
             int displayIndex;
             for (int col = 0; col < dgvVis.Columns.Count; col++)
             {

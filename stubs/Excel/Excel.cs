@@ -1,5 +1,5 @@
 // Stand-in for Excel (Microsoft.Office.Interop.Excel), which can't be had here. Only the members
-// MakeXls_.cs calls: books are kept in memory, cell values per sheet, and saved as an Excel 2003
+// WorkBook.cs calls: books are kept in memory, cell values per sheet, and saved as an Excel 2003
 // XML spreadsheet, which Workbooks.Open reads back. Formatting calls are taken and not written.
 using System.Collections;
 using System.Collections.Generic;

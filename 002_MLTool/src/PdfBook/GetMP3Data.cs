@@ -81,12 +81,12 @@ namespace PdfBook
         /// <summary>
         /// Writes the given JPEG bytes, centred, onto one A4 PDF page at pdfPath.
         /// </summary>
-        internal void SetData(byte [] by, string pdfPath)
+        internal void WritePdf(byte [] jpeg, string pdfPath)
         {
             // The image is made first, so bytes that are not a JPEG open no file.
-            Image outImg = Image.GetInstance( new Jpeg(by));
+            Image outImg = Image.GetInstance( new Jpeg(jpeg));
             Document pdfDoc = new Document(PageSize.A4);
-            PdfWriter pdfWtr = PdfWriter.GetInstance(pdfDoc, new FileStream(pdfPath, FileMode.Create));
+            PdfWriter.GetInstance(pdfDoc, new FileStream(pdfPath, FileMode.Create));
             pdfDoc.Open();
             outImg.Alignment = Image.ALIGN_CENTER;
             pdfDoc.Add(outImg);

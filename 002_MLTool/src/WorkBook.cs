@@ -4,7 +4,6 @@ using Microsoft.Office.Interop.Excel;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using System.IO;
 using System.Windows.Forms;
-using MLTool;
 
 
 namespace MLTool
@@ -145,10 +144,9 @@ namespace MLTool
         /// </summary>
         internal void SetData(List<string[]> savDataStr,System.Windows.Forms.ProgressBar prgBar)
         {
-            int SttRow = 2 ;
-            int SttColumn = 3 ;
+            int SttColumn = 2 ;
+            int SttRow = 3 ;
 
-            int w = 0;
             int i = 0;
             int j = 0;
             int lastColumn = 0;
@@ -157,7 +155,7 @@ namespace MLTool
             //　書き込み用の配列を用意。
             Range[] rangeW = new Range[2] ;
             // Top-left corner of the bordered block: row 3, column 1.
-            rangeW[0] = xlsSheet.Cells[j + SttColumn, 1] as Range;
+            rangeW[0] = xlsSheet.Cells[j + SttRow, 1] as Range;
 
             foreach (string[] loopRow in savDataStr)
             {
@@ -165,9 +163,9 @@ namespace MLTool
                 {
                     // The first row is left without a number, which suits a header row.
                     if (j != 0) {
-                        xlsSheet.Cells[j + SttColumn, 1] = j.ToString();
+                        xlsSheet.Cells[j + SttRow, 1] = j.ToString();
                     }
-                    xlsSheet.Cells[j + SttColumn, i + SttRow] = celStr;
+                    xlsSheet.Cells[j + SttRow, i + SttColumn] = celStr;
                     i++;
                 }
                 j++;
@@ -226,7 +224,7 @@ namespace MLTool
                 MyApp = new Application();
                 MyApp.DisplayAlerts = false;
                 MyBooks1 = MyApp.Workbooks;
-                MyBook1 = MyBooks1.Add(XlWBATemplate.xlWBATWorksheet);;
+                MyBook1 = MyBooks1.Add(XlWBATemplate.xlWBATWorksheet);
                 MyBook1.SaveAs(path, XlFileFormat.xlXMLSpreadsheet, null, null, null, null, XlSaveAsAccessMode.xlNoChange, null, null, null, null, null); 
                 return true;
             }
